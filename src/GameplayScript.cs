@@ -3,6 +3,7 @@ using UnityEngine.UI;
 using UnityEngine.Advertisements;
 using GoogleMobileAds;
 using GoogleMobileAds.Api;
+using ChartboostSDK;
 /// <summary>
 /// Drives one level of the story: sets up the scene for the saved level index in Start, counts the
 /// timer down in Update, and shows the win or fail dialog.
@@ -377,6 +378,10 @@ public class GameplayScript : MonoBehaviour {
 		// Freezes physics, animation and any pending Invoke until the pause menu restores
 		// timeScale.
 		Time.timeScale = 0;
+	}
+	public void ShowChartboostAd()
+	{
+		Chartboost.showInterstitial ("Default");
 	}
 	public void tigerdisabled()
 	{

@@ -1,0 +1,2 @@
+// Stand-in for the EasyMobile asset: the scripts import it and call nothing of it.
+namespace EasyMobile { }
