@@ -138,7 +138,7 @@ public static class Scenes
 			var car = Obj("Car" + n, true, null, -10 * n, 0, 0);
 			car.AddComponent<Rigidbody>().isKinematic = true;
 			car.AddComponent<VehicleController>();
-			for (int i = 1; i <= 7; i++) Obj("Car" + n + "Part" + i, true, car);
+			for (int i = 1; i <= 7; i++) Obj("Car" + n + "Part" + i, true, car, -10 * n, 0, 0);
 			Obj("Car" + n + "Arrow", false, car, -10 * n, 3, 0).AddComponent<lookatScript>();
 			return car;
 		}).ToArray();
@@ -188,6 +188,7 @@ public static class Scenes
 		var countdown = counter.AddComponent<HorseRaceScript>();
 		race.countertext = countdown.countertext = counter;
 		race.CompetitorHorse = countdown.CompetitorHorse = Obj("CompetitorHorse", true, null, 50, 0, 200);
+		race.CompetitorHorse.tag = "CompetitorHorse";
 		race.CompetitorHorse.AddComponent<splineMove>().enabled = false;
 		race.CompetitorHorse.AddComponent<HorseController>();
 		race.CompetitorHorse.AddComponent<Animator>().runtimeAnimatorController = Controller("Horse");

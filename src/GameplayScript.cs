@@ -175,8 +175,7 @@ public class GameplayScript : MonoBehaviour {
 			objectivetext.text = "plan a night party at your friend's house. ";
 			LevelTime = 6000;
 			for (int i = 0; i < vehicles.Length; i++) {
-				// Level 8 reuses child 1 of Levels[5] as the target, not a child of Levels[7].
-				vehicles [i].transform.GetChild (7).GetComponent<lookatScript> ().Target = Levels [5].transform.GetChild (1).gameObject;
+				vehicles [i].transform.GetChild (7).GetComponent<lookatScript> ().Target = Levels [7].transform.GetChild (1).gameObject;
 			}
 		}
 		if(currentLevel==8)

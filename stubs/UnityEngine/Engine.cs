@@ -74,7 +74,7 @@ namespace UnityEngine
 					Resume(script, routine);
 			}
 			Input.pressed = null;
-			Time.now += Time.deltaTime;
+			Time.now += 0.02 * Time.timeScale;
 		}
 
 		internal static void Resume(MonoBehaviour script, Routine routine)
