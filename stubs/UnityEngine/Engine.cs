@@ -39,6 +39,8 @@ namespace UnityEngine
 			return Objects.ToList().Where(o => o.activeInHierarchy).SelectMany(o => o.components.ToList()).OfType<MonoBehaviour>();
 		}
 
+		static bool Live(MonoBehaviour script) { return script.enabled && script.gameObject.activeInHierarchy; }
+
 		internal static void Wake()
 		{
 			if (building) return;
@@ -52,14 +54,15 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Wake();
-			foreach (var script in Running().Where(s => s.enabled && !s.started).ToList())
-			{
-				script.started = true;
-				Call(script, "Start");
-			}
+			foreach (var script in Running().Where(s => !s.started).ToList())
+				if (Live(script))
+				{
+					script.started = true;
+					Call(script, "Start");
+				}
 			foreach (var method in new[] { "FixedUpdate", "Update" })
 				foreach (var script in Running().Where(s => s.started).ToList())
-					if (script.enabled && script.gameObject.activeInHierarchy) Call(script, method);
+					if (Live(script)) Call(script, method);
 			foreach (var script in Objects.ToList().SelectMany(o => o.components.ToList()).OfType<MonoBehaviour>())
 			{
 				foreach (var invoke in script.invokes.Where(i => i.due <= Time.now + 1e-6).ToList())
