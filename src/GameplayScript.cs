@@ -303,7 +303,7 @@ public class GameplayScript : MonoBehaviour {
 		GameObject.Find ("please wait").transform.GetChild (0).gameObject.SetActive (false);
 		isGameComplete = true;
 		HideGameButtons ();
-		GameObject.Find ("GPSound").GetComponent<AudioSource> ().Stop ();
+		GPsound.GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("LevelFailsound").GetComponent<AudioSource> ().Play ();
 		GameFailDialog.SetActive (true);
 	}
@@ -332,7 +332,7 @@ public class GameplayScript : MonoBehaviour {
 		isGameComplete = true;
 		HideGameButtons ();
 		GameCompleteDialog.SetActive (true);
-		GameObject.Find ("GPSound").GetComponent<AudioSource> ().Stop ();
+		GPsound.GetComponent<AudioSource> ().Stop ();
 		GameObject.Find ("LevelCompleteSound").GetComponent<AudioSource> ().Play ();
 		float timerValue = PlayerPrefs.GetFloat("Time");
 		print (timerValue);

@@ -144,6 +144,13 @@ public class GameTests
 		Assert.False(Active("LevelSelectionSound"));
 		Play("send LevelSelection LevelButtonClicked 0");
 		Assert.False(Active("GPSound"));
+		Play("send Gameplay OkButtonClicked", "touch Player1 CompetitorHorse", "wait 4.1");
+		Assert.True(Active("GameFailDialog"));
+		Play("send Gameplay HomeButtonClicked");
+		Level(0, "send Gameplay OkButtonClicked", "send Gameplay tigerdisabled", "wait 4.1");
+		Assert.False(Active("GameFailDialog"));
+		Assert.True(Active("GameCompleteDialog"));
+		Assert.DoesNotContain("Exception", output.ToString());
 		Play("send Gameplay HomeButtonClicked", "send MainMenu SettingButtonClicked", "send MainMenu ONButtonClicked");
 		Assert.True(Active("TickOn"));
 		Assert.True(Active("MenuMusic"));
@@ -328,6 +335,9 @@ public class GameTests
 		Engine.FindAny("Car1").transform.position = new Vector3(120, 0, 0);
 		Play("wait 0.02");
 		Assert.Equal(0, Angles("Car1Arrow").y, 1);
+		RsetScript.chkPointP = Vector3.zero;
+		Play("send Car1 reset", "send ResetDialog watchvideobtn", "wait 0.1");
+		Assert.Equal(63.43, Angles("Car1Arrow").y, 1);
 	}
 
 	[Fact]

@@ -33,7 +33,13 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parent == null ? localRotation : parent.rotation * localRotation; }
-			set { localRotation = parent == null ? value : parent.rotation.inverse * value; }
+			set
+			{
+				// Like Unity, a given rotation is normalised, and a zero quaternion becomes no rotation.
+				double length = Math.Sqrt(value.x * value.x + value.y * value.y + value.z * value.z + value.w * value.w);
+				value = length == 0 ? Quaternion.identity : new Quaternion((float)(value.x / length), (float)(value.y / length), (float)(value.z / length), (float)(value.w / length));
+				localRotation = parent == null ? value : parent.rotation.inverse * value;
+			}
 		}
 
 		public Vector3 localEulerAngles
