@@ -78,9 +78,8 @@ public class MainMenuScriptNew : MonoBehaviour
 		PlayerPrefs.SetInt("ShowRateDialog", rateNumber);
 		
 		
-		// This reactivates the menu buttons unconditionally, after both the logo branch and the
-		// rate dialog have hidden them.
-		MainMenuButtons.gameObject.active = true;
+		// The menu buttons show only when the logo is skipped and the rate dialog is closed.
+		MainMenuButtons.gameObject.active = main == 1 && !RateUsDialog.activeSelf;
 		
 		
 		// Sets the background horse galloping forward at speed 3, then mirrors the same flags into

@@ -57,16 +57,25 @@ public class GameTests
 	public void MenuOpensWithLogoRatesEveryThirdOpenAndSetsTheHorseGalloping()
 	{
 		Assert.True(Active("Logo"));
+		Assert.False(Active("MainMenuButtons"));
+		Play("send MainMenu mainbtnenabled");
+		Assert.False(Active("Logo"));
+		Assert.True(Active("MainMenuButtons"));
 		Shows("CompetitorHorse", "Galloping=True, Forward=True, Stand=False, Speed=3.00");
 		Assert.False(Active("RateUsDialog"));
 		Reopen();
 		Assert.False(Active("RateUsDialog"));
 		Reopen();
 		Assert.True(Active("RateUsDialog"));
+		Assert.False(Active("MainMenuButtons"));
 		Level(0, "send Gameplay HomeButtonClicked");
 		Assert.Equal(0, Application.loadedLevel);
 		Assert.False(Active("Logo"));
 		Assert.True(Active("MainMenuButtons"));
+		Reopen();
+		Reopen();
+		Assert.True(Active("RateUsDialog"));
+		Assert.False(Active("MainMenuButtons"));
 	}
 
 	[Fact]
