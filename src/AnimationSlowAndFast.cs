@@ -24,7 +24,7 @@ public class AnimationSlowAndFast : MonoBehaviour
 		if(isFast)
 		{
 			print("isfast" + Player2.GetComponent<Animator>().speed);
-			Player2.GetComponent<Animator>().speed = (limit);
+			Player2.GetComponent<Animator>().speed = limit;
 			isFast = false;
 		}
 

@@ -22,7 +22,7 @@ public class BallMoveScript : MonoBehaviour
 	 	{
 			// Inside FixedUpdate deltaTime is the physics step: at 0.02 s and speed 10 the z force
 			// is 0.2 per step.
-			Vector3 move = new Vector3( 0.0f, 0.0f , Time.deltaTime*1f); 
+			Vector3 move = new Vector3( 0.0f, 0.0f , Time.deltaTime); 
 			ball.AddForce (move * speed);
 		}
 		if (right) 

@@ -320,7 +320,6 @@ public class GameplayScript : MonoBehaviour {
 
 		cash+=playercontroller.coinscore;
 		RewardText.text = playercontroller.coinscore+"";
-		float time = currentTime;
 		print ("here Web are total levels" + totalLevel);
 		print ("here Web are current level" + currentLevel);
 		// Unlocks a new level only when finishing the furthest unlocked one; replaying an earlier
@@ -347,9 +346,9 @@ public class GameplayScript : MonoBehaviour {
 		int minutes = (int)time / 60;
 		int seconds = (int)time % 60;
 		if (seconds < 10) {
-			return minutes + (" : 0"+seconds);
+			return minutes + " : 0" + seconds;
 		} else {
-			return minutes + (" : " + seconds);
+			return minutes + " : " + seconds;
 		}
 	}
 	public void pausebuttonclicked()

@@ -27,11 +27,10 @@ public class LevelSelectionScript : MonoBehaviour {
 		print ("totallevels" + no);
 		selectedLevel = no - 1;
 		print ("selected level = " + selectedLevel);
-		GameObject temp = Locks;
 		// Expects the Locks object to have at least 10 children, one per level, in level order.
-		for(int i=0;i<10;i++)
+		for(int i=0;i<locks.Length;i++)
 		{
-			locks[i] = temp.transform.GetChild (i).gameObject;
+			locks[i] = Locks.transform.GetChild (i).gameObject;
 		}
 		// totalLevels is a count, so values 1..10 unlock the first that many buttons; the bound
 		// stops larger counts overrunning the array.

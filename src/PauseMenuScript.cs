@@ -28,7 +28,7 @@ public class PauseMenuScript : MonoBehaviour
 	  int t = PlayerPrefs.GetInt("Controls",2);
 	  
 	  
-	  if(t == (int)1)
+	  if(t == 1)
 	  {
 	      steeringTick.SetActive(true);
 		  buttonsTick.SetActive(false);
@@ -36,7 +36,7 @@ public class PauseMenuScript : MonoBehaviour
 	  }
 
 	  
-	   if(t == (int)2)
+	   if(t == 2)
 	   {
 	      steeringTick.SetActive(false);
 		  buttonsTick.SetActive(true);
@@ -44,7 +44,7 @@ public class PauseMenuScript : MonoBehaviour
 	   }
 	   
 	   
-	     if(t == (int)3)
+	     if(t == 3)
 		 {
 		    steeringTick.SetActive(false);
 		    buttonsTick.SetActive(false);

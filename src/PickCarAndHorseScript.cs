@@ -47,7 +47,7 @@ public class PickCarAndHorseScript : MonoBehaviour
             // until it is shown again.
             gameObject.SetActive(false);
             CarCam.SetActive(true);
-            CarCam.GetComponent<VehicleCameraController>().target = (vehicle[0].transform);
+            CarCam.GetComponent<VehicleCameraController>().target = vehicle[0].transform;
             CarBtns.SetActive(true);
             vehicle[0].transform.GetChild(7).gameObject.SetActive(true);
             vehicle[0].GetComponent<VehicleController>().enabled =true;
@@ -74,7 +74,7 @@ public class PickCarAndHorseScript : MonoBehaviour
             CarCam.SetActive(true);
             CarBtns.SetActive(true);
             vehicle[1].transform.GetChild(7).gameObject.SetActive(true);
-            CarCam.GetComponent<VehicleCameraController>().target = (vehicle[1].transform);
+            CarCam.GetComponent<VehicleCameraController>().target = vehicle[1].transform;
             vehicle[1].GetComponent<VehicleController>().enabled =true;
             vehicle[1].GetComponent<Rigidbody>().isKinematic=false;
             FindObjectOfType<VehicleStandardInput>().target = vehicle[1].GetComponent<VehicleController>(); 
@@ -95,7 +95,7 @@ public class PickCarAndHorseScript : MonoBehaviour
             CarCam.SetActive(true);
             CarBtns.SetActive(true);
             vehicle[2].transform.GetChild(7).gameObject.SetActive(true);
-            CarCam.GetComponent<VehicleCameraController>().target = (vehicle[2].transform);
+            CarCam.GetComponent<VehicleCameraController>().target = vehicle[2].transform;
             vehicle[2].GetComponent<VehicleController>().enabled =true;
             vehicle[2].GetComponent<Rigidbody>().isKinematic=false;
             FindObjectOfType<VehicleStandardInput>().target = vehicle[2].GetComponent<VehicleController>();
@@ -116,7 +116,7 @@ public class PickCarAndHorseScript : MonoBehaviour
             CarCam.SetActive(true);
             CarBtns.SetActive(true);
             vehicle[3].transform.GetChild(7).gameObject.SetActive(true);
-            CarCam.GetComponent<VehicleCameraController>().target = (vehicle[3].transform);
+            CarCam.GetComponent<VehicleCameraController>().target = vehicle[3].transform;
             vehicle[3].GetComponent<VehicleController>().enabled =true;
             vehicle[3].GetComponent<Rigidbody>().isKinematic=false;
             FindObjectOfType<VehicleStandardInput>().target = vehicle[3].GetComponent<VehicleController>();
@@ -137,7 +137,7 @@ public class PickCarAndHorseScript : MonoBehaviour
             CarCam.SetActive(true);
             CarBtns.SetActive(true);
             vehicle[4].transform.GetChild(7).gameObject.SetActive(true);
-            CarCam.GetComponent<VehicleCameraController>().target = (vehicle[4].transform);
+            CarCam.GetComponent<VehicleCameraController>().target = vehicle[4].transform;
             vehicle[4].GetComponent<VehicleController>().enabled =true;
             vehicle[4].GetComponent<Rigidbody>().isKinematic=false;
             FindObjectOfType<VehicleStandardInput>().target = vehicle[4].GetComponent<VehicleController>();
