@@ -40,7 +40,7 @@ public class GameplayScript : MonoBehaviour {
 	int currentLevel;
 	// Use this for initialization
 	void Start () {
-		PlayerAnimationsHandler.IsTimeStated = false;
+		PlayerAnimationsHandler.IsTimeStarted = false;
 		// Read with no default, so a missing key gives 0, which is Level 1 here; the level select
 		// screens store either the raw index or index+1 under this same key.
 		currentLevel =  PlayerPrefs.GetInt("CurrentLevel");
@@ -51,9 +51,7 @@ public class GameplayScript : MonoBehaviour {
 		isGameStarted = false;
 		isGameComplete = false;
 		HideGameButtons();
-		// The flag and the object state are inverted: GPsound is switched off when isSoundOn is
-		// true and on otherwise.
-		if(MainMenuScriptNew.isSoundOn)
+		if(MainMenuScriptNew.isSoundOff)
 		{
 			GPsound.SetActive (false);
 		}
@@ -228,7 +226,7 @@ public class GameplayScript : MonoBehaviour {
 	void Update () {
 		// PlayerAnimationsHandler sets this flag; until then the level clock neither runs nor can
 		// fail.
-		if (PlayerAnimationsHandler.IsTimeStated) {
+		if (PlayerAnimationsHandler.IsTimeStarted) {
 			PlayerPrefs.SetFloat ("Time",Time.fixedTime);
 			// When the timer first drops to zero or below, the next frame takes the else branch
 			// and shows the fail dialog once, because ShowGameOver sets isGameComplete.

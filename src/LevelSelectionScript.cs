@@ -38,7 +38,7 @@ public class LevelSelectionScript : MonoBehaviour {
 			print (locks [i]);
 			locks [i].SetActive (false);
 		}
-		if(MainMenuScriptNew.isSoundOn)
+		if(MainMenuScriptNew.isSoundOff)
 		{
 			sound.SetActive (false);
 		}

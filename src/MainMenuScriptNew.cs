@@ -10,7 +10,7 @@ public class MainMenuScriptNew : MonoBehaviour
 	public GameObject LevelSelection;
     public GameObject[] tick;
     public GameObject mainmenuesound;
-	public static bool isSoundOn;
+	public static bool isSoundOff;
 	int main;
 	public GameObject logo;
 	public GameObject CompetitorHorse;
@@ -216,18 +216,18 @@ public class MainMenuScriptNew : MonoBehaviour
    }
 
    /// <summary>
-   /// Here isSoundOn is set to true on opening, ON sets it to false and OFF sets it back to true,
-   /// so its value is the reverse of the chosen option.
+   /// Opening the dialog sets isSoundOff before an option is chosen; ON clears it and OFF sets it
+   /// again.
    /// </summary>
    public void SettingButtonClicked()
    {
       SoundDialog.SetActive(true);
-	  isSoundOn=true;
+	  isSoundOff=true;
    }
    
    public void ONButtonClicked()
    {
-      isSoundOn =false;
+      isSoundOff =false;
       mainmenuesound.SetActive(true);
       SoundDialog.SetActive(false);
       // Index 0 ticks "on" and index 1 ticks "off", so the array needs at least two entries.
@@ -237,7 +237,7 @@ public class MainMenuScriptNew : MonoBehaviour
 
    public void OFFButtonClicked()
    {
-      isSoundOn = true;
+      isSoundOff = true;
       mainmenuesound.SetActive(false);
       SoundDialog.SetActive(false);
       tick[0].SetActive(false);

@@ -25,10 +25,10 @@ public class PauseMenuScript : MonoBehaviour
 	   isGamePaused=false;
 	  // Control modes are 1 = steering, 2 = buttons, 3 = tilt, and 2 is the default. Any other
 	  // stored value leaves all three ticks untouched.
-	  int t = PlayerPrefs.GetInt("Controls",2);
+	  int controls = PlayerPrefs.GetInt("Controls",2);
 	  
 	  
-	  if(t == 1)
+	  if(controls == 1)
 	  {
 	      steeringTick.SetActive(true);
 		  buttonsTick.SetActive(false);
@@ -36,7 +36,7 @@ public class PauseMenuScript : MonoBehaviour
 	  }
 
 	  
-	   if(t == 2)
+	   if(controls == 2)
 	   {
 	      steeringTick.SetActive(false);
 		  buttonsTick.SetActive(true);
@@ -44,7 +44,7 @@ public class PauseMenuScript : MonoBehaviour
 	   }
 	   
 	   
-	     if(t == 3)
+	     if(controls == 3)
 		 {
 		    steeringTick.SetActive(false);
 		    buttonsTick.SetActive(false);

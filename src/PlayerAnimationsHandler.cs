@@ -34,7 +34,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
     public Text ScoreText;
     bool iscollide = true;
 
-    public static bool IsTimeStated = false;
+    public static bool IsTimeStarted = false;
     bool isFast;
     public GameObject joystick;
 	
@@ -87,7 +87,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		   gameObject.SetActive(false);
              Player2.GetComponent<Animator>().runtimeAnimatorController = IdleToPushUpAnim;
 		     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			 joystick.SetActive(false);
 			 // Hiding the joystick does not reset its static axis values or knob position. Zeroing
@@ -116,7 +116,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			dumbul1.SetActive(true);
 			dumbul2.SetActive(true);
 		     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);
 				  CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -136,7 +136,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		   gameObject.SetActive(false);
              Player2.GetComponent<Animator>().runtimeAnimatorController = IdleToSitupsAnim;
 		     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			 joystick.SetActive(false);
 			    CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -159,7 +159,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 			Player2.GetComponent<Animator>().speed = 0.2f;
 			
 		     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);	 
 				 CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -182,7 +182,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		     btns.SetActive(true);
 		    dumbul1.SetActive(true);
 			dumbul2.SetActive(true);
-			IsTimeStated = true;
+			IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);	 
 				  CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -203,7 +203,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
              Player2.GetComponent<Animator>().runtimeAnimatorController = SquatsAnim;
 			  Player2.GetComponent<Animator>().speed = 0.2f;
 		     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);
 				  CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -289,7 +289,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		     FindObjectOfType<GameplayScript>().currentTime = 60;
              Player2.GetComponent<Animator>().runtimeAnimatorController = JumpingJackAnim;
 			 Player2.GetComponent<Animator>().speed = 0.2f;
-             IsTimeStated = true;
+             IsTimeStarted = true;
              timeBar.SetActive(true);
 				joystick.SetActive(false);
 				CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -310,7 +310,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		   gameObject.SetActive(false);
 		   Player2.GetComponent<Animator>().runtimeAnimatorController = IdleToBicycleAnim;
 		   btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);
 				  CnControls.SimpleJoystick.HorizintalAxis.Value = 0;
@@ -324,7 +324,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
 		
 		 if (other.gameObject.tag.Equals("Clean & Jerk"))
         {
-            // Clean & jerk never sets IsTimeStated or shows the score, buttons or time bar.
+            // Clean & jerk never sets IsTimeStarted or shows the score, buttons or time bar.
             other.gameObject.SetActive(false);
 		    Player2.SetActive(true);
 			
@@ -353,7 +353,7 @@ public class PlayerAnimationsHandler : MonoBehaviour {
             Player2.GetComponent<Animator>().runtimeAnimatorController = OverHeadSquatsAnim;
 			Player2.GetComponent<Animator>().speed = 0.2f;
 			     btns.SetActive(true);
-		    IsTimeStated = true;
+		    IsTimeStarted = true;
              timeBar.SetActive(true);
 			     joystick.SetActive(false);
 				  CnControls.SimpleJoystick.HorizintalAxis.Value = 0;

@@ -16,7 +16,7 @@ public class GameTests
 	public GameTests()
 	{
 		PlayerPrefs.DeleteAll();
-		MainMenuScriptNew.isSoundOn = false;
+		MainMenuScriptNew.isSoundOff = false;
 		Console.SetOut(output);
 		Host.Start();
 	}
@@ -538,7 +538,7 @@ public class GameTests
 		foreach (var gone in new[] { tag, "Player1", "Joystick" }) Assert.False(Active(gone));
 		Shows(model, "active", animator);
 		Assert.All(props.Split(' ', StringSplitOptions.RemoveEmptyEntries), prop => Assert.True(Active(prop)));
-		Assert.Equal(timed, Active("ExerciseButtons") && Active("TimeBar") && PlayerAnimationsHandler.IsTimeStated);
+		Assert.Equal(timed, Active("ExerciseButtons") && Active("TimeBar") && PlayerAnimationsHandler.IsTimeStarted);
 		Shows("ScoreText", "enabled=" + timed);
 	}
 
